@@ -126,7 +126,7 @@ namespace BrimeFen {
             WebResponse webResponse = null;
             Stream source = null;
             FileStream dest = null;
-            string urlN = "http://www.lecture-archive.example/iphone/foldertree.xml";
+            string urlN = Properties.Settings.Default.FolderTreeUrl;
             WebResponse response = null;
             int length = 0;
             DateTime lastMod = DateTime.MinValue;

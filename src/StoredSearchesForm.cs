@@ -66,7 +66,7 @@ namespace BrimeFen
                 // The default icon is the resource whose name matches the SearchType enum value.
                 gridRow.Cells[0].Value = (Bitmap)Properties.Resources.ResourceManager.GetObject(kvp.Value.SearchType.ToString());
                 
-                if(kvp.Value.SearchType == StoredSearchType.Rav)
+                if(kvp.Value.SearchType == StoredSearchType.StoredSearchRav)
                 {
                     try
                     {
@@ -129,7 +129,7 @@ namespace BrimeFen
             {
                 case 0:
                 case 1:
-                    if (storedSearch.SearchType == StoredSearchType.Rav)
+                    if (storedSearch.SearchType == StoredSearchType.StoredSearchRav)
                     {
                         SearchRavForm srf = new SearchRavForm(storedSearch);
                         srf.ShowDialog();
