@@ -148,8 +148,8 @@ namespace BrimeFen
                 return;
             }
 
-            // Columns are created only once. Later calls keep the existing column set and just
-            // refill the rows.
+            // The six result columns are created when the grid does not already show them (a new
+            // grid, or one that showed the no-results message); otherwise the rows are refilled.
             CreateGridColumns();
             
             FillDataGrid();
@@ -161,6 +161,8 @@ namespace BrimeFen
             // DataRow behind it.
             m_Rows = null;
             c_Grid.AutoGenerateColumns = false;
+            // The message has its own two columns, in place of any result columns.
+            c_Grid.Columns.Clear();
             AddImageColumn(m_CancelImage);
 
             DataGridViewTextBoxColumn txtcol = new DataGridViewTextBoxColumn();
@@ -174,9 +176,10 @@ namespace BrimeFen
 
         private void CreateGridColumns()
         {
-            if (c_Grid.Columns.Count > 0)
+            if (c_Grid.Columns.Count == 6)
                 return;
 
+            c_Grid.Columns.Clear();
             c_Grid.AutoGenerateColumns = false;
             // Column layout is 0 type icon, 1 text, 2 play, 3 audio download, 4 video download and
             // 5 bookmark. The click, formatting and cursor handlers all rely on these indexes.

@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BrimeFen;
+using Xunit;
+
+namespace BrimeFen.Tests
+{
+    /// <summary>
+    /// Test helpers: a fresh data folder for the kiosk, the download manager stand-in, and access
+    /// to a form's controls and handlers.
+    /// </summary>
+    static class Kiosk
+    {
+        public static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+        public static readonly string Catalogue = Path.Combine(Repo, "stubs/KioskServer/site/iphone/foldertree.xml");
+        public static readonly string ManagerLog = Path.Combine(Repo, "stubs/DownloadManager/bin/ProgramFiles/Kol Pelvidex/Kol Pelvidex Download Manager/requests.log");
+
+        /// <summary>
+        /// Points the kiosk at an empty data folder holding the sample catalogue, with no saved
+        /// state, Hebrew off, the catalogue loaded and the download manager stand-in in place.
+        /// </summary>
+        public static void Reset()
+        {
+            Globals.BaseFolder = Path.Combine(Path.GetTempPath(), "kiosk-tests-" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(Globals.BaseFolder);
+            File.Copy(Catalogue, Globals.BaseFolder + "FolderTree.xml");
+            Globals.CartPath = Path.Combine(Path.GetDirectoryName(ManagerLog), "WELRIRIO Download Manager.exe");
+            Globals.UseHebrew = false;
+            Globals.Bookmarks.Clear();
+            Globals.RecentFiles.Clear();
+            Globals.StoredSearches.Clear();
+            Globals.PlayThreads.Clear();
+            Globals.DA = new DataAccess();
+        }
+
+        public static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        public static void Click(Form f, string handler, object args = null)
+        {
+            Call(f, handler, null, args ?? EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Waits on another thread for a visible form of type T (such as a modal dialog that the
+        /// code under test opens) and runs the action on that form's thread.
+        /// </summary>
+        public static Thread WhenOpen<T>(Action<T> action, Func<T, bool> match = null) where T : Form
+        {
+            Thread t = new Thread(() =>
+            {
+                for (int i = 0; i < 300; i++)
+                {
+                    T form = Application.OpenForms.Cast<Form>().ToList().OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated && (match == null || match(f)));
+                    if (form != null) { Thread.Sleep(200); form.Invoke(action, form); return; }
+                    Thread.Sleep(100);
+                }
+            }) { IsBackground = true };
+            t.Start();
+            return t;
+        }
+
+        /// <summary>
+        /// Answers the next message box with the given button.
+        /// </summary>
+        public static Thread Answer(DialogResult result)
+        {
+            return WhenOpen<Form>(f => f.DialogResult = result, f => f.GetType().Name == "MessageBoxForm");
+        }
+
+        public static string[] ManagerRequests()
+        {
+            return File.Exists(ManagerLog) ? File.ReadAllLines(ManagerLog) : new string[0];
+        }
+
+        public static DataGridViewCellEventArgs Cell(int column, int row)
+        {
+            return new DataGridViewCellEventArgs(column, row);
+        }
+    }
+}
