@@ -181,7 +181,7 @@ namespace BrimeFen
             // For a Tag of "12,40", the photo uses 12, and topics for 12 and then 40 are appended
             // to one list.
             string id = ((string)c_List.SelectedItems[0].Tag).Split(',')[0];
-            c_Image.ImageLocation = "http://www.lessons.example/imgs/Ravs/" + id + ".jpg";
+            c_Image.ImageLocation = Properties.Settings.Default.ImagesUrl + "Ravs/" + id + ".jpg";
 
             // Search topics per Rav
             c_Topics.Items.Clear();
@@ -356,7 +356,9 @@ namespace BrimeFen
             // 
             this.c_Image.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.c_Image.ErrorImage = ((System.Drawing.Image)(resources.GetObject("c_Image.ErrorImage")));
-            this.c_Image.ImageLocation = "http://www.lessons.example/imgs/RavDirectory.jpg";
+            // Loaded at once: Mono refuses a new address while an earlier load is still running.
+            this.c_Image.WaitOnLoad = true;
+            this.c_Image.ImageLocation = Properties.Settings.Default.ImagesUrl + "RavDirectory.jpg";
             this.c_Image.InitialImage = ((System.Drawing.Image)(resources.GetObject("c_Image.InitialImage")));
             this.c_Image.Location = new System.Drawing.Point(392, 58);
             this.c_Image.Name = "c_Image";

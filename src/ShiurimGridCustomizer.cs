@@ -324,8 +324,9 @@ namespace BrimeFen
         void c_Grid_Resize(object sender, EventArgs e)
         {
             // Keeps the text column filling the width left over after the image columns (see
-            // LineLength).
-            c_Grid.Columns[1].Width = c_Grid.Width - LineLength;
+            // LineLength). Mono also resizes a grid that has no columns yet when it is shown.
+            if (c_Grid.Columns.Count > 1)
+                c_Grid.Columns[1].Width = c_Grid.Width - LineLength;
         }
 
 

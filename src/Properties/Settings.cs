@@ -41,5 +41,11 @@ namespace BrimeFen.Properties {
         public string FolderTreeUrl {
             get { return ((string)(this["FolderTreeUrl"])); }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.lessons.example/imgs/")]
+        public string ImagesUrl {
+            get { return ((string)(this["ImagesUrl"])); }
+        }
     }
 }

@@ -1,15 +1,14 @@
 /*
  * STAND-IN for the organisation's web server. It hosts ASP.NET in this process and serves the
  * site folder (the .asmx web services, whose classes are in this assembly) on 127.0.0.1 only,
- * through an HttpListener; the folder catalogue (iphone/foldertree.xml) is answered here with its
- * length and date, for HEAD and GET alike.
+ * through an HttpListener; the folder catalogue (iphone/foldertree.xml) and the pictures (imgs/)
+ * are answered here as files with their length and date, for HEAD and GET alike.
  * Usage: KioskServer.exe [port]   (default 8731); it runs until it is killed.
  */
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Text;
 using System.Web;
 using System.Web.Hosting;
 
@@ -38,8 +37,9 @@ namespace KioskServer
                 HttpListenerContext ctx = listener.GetContext();
                 try
                 {
-                    if (ctx.Request.Url.AbsolutePath.Equals("/iphone/foldertree.xml", StringComparison.OrdinalIgnoreCase))
-                        ServeCatalogue(ctx);
+                    string path = ctx.Request.Url.AbsolutePath;
+                    if (path.Equals("/iphone/foldertree.xml", StringComparison.OrdinalIgnoreCase) || path.StartsWith("/imgs/"))
+                        ServeFile(ctx, Path.Combine(HttpRuntime.AppDomainAppPath, path.Substring(1)));
                     else
                         HttpRuntime.ProcessRequest(new ListenerWorkerRequest(ctx));
                 }
@@ -51,11 +51,16 @@ namespace KioskServer
             }
         }
 
-        static void ServeCatalogue(HttpListenerContext ctx)
+        static void ServeFile(HttpListenerContext ctx, string file)
         {
-            string file = Path.Combine(HttpRuntime.AppDomainAppPath, "iphone", "foldertree.xml");
+            if (!File.Exists(file) || file.Contains(".."))
+            {
+                ctx.Response.StatusCode = 404;
+                ctx.Response.Close();
+                return;
+            }
             byte[] body = File.ReadAllBytes(file);
-            ctx.Response.ContentType = "text/xml";
+            ctx.Response.ContentType = file.EndsWith(".xml") ? "text/xml" : "image/jpeg";
             ctx.Response.ContentLength64 = body.Length;
             ctx.Response.Headers["Last-Modified"] = File.GetLastWriteTimeUtc(file).ToString("R");
             if (ctx.Request.HttpMethod != "HEAD")

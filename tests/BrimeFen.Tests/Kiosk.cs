@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -20,11 +21,23 @@ namespace BrimeFen.Tests
         public static readonly string ManagerLog = Path.Combine(Repo, "stubs/DownloadManager/bin/ProgramFiles/Kol Pelvidex/Kol Pelvidex Download Manager/requests.log");
 
         /// <summary>
+        /// Mono's settings provider reads the entry program's config (the test runner's), so the
+        /// program's own settings (app.config, copied beside the tests) are applied here.
+        /// </summary>
+        static Kiosk()
+        {
+            ClientSettingsSection section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/BrimeFen.Properties.Settings");
+            foreach (SettingElement setting in section.Settings)
+                BrimeFen.Properties.Settings.Default[setting.Name] = setting.Value.ValueXml.InnerText;
+        }
+
+        /// <summary>
         /// Points the kiosk at an empty data folder holding the sample catalogue, with no saved
         /// state, Hebrew off, the catalogue loaded and the download manager stand-in in place.
         /// </summary>
         public static void Reset()
         {
+            Interlocked.Increment(ref Generation);
             Globals.BaseFolder = Path.Combine(Path.GetTempPath(), "kiosk-tests-" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(Globals.BaseFolder);
             File.Copy(Catalogue, Globals.BaseFolder + "FolderTree.xml");
@@ -53,17 +66,28 @@ namespace BrimeFen.Tests
         }
 
         /// <summary>
+        /// Counts the tests; a waiting WhenOpen gives up once its test is over.
+        /// </summary>
+        static int Generation;
+
+        /// <summary>
         /// Waits on another thread for a visible form of type T (such as a modal dialog that the
         /// code under test opens) and runs the action on that form's thread.
         /// </summary>
         public static Thread WhenOpen<T>(Action<T> action, Func<T, bool> match = null) where T : Form
         {
+            int generation = Generation;
             Thread t = new Thread(() =>
             {
-                for (int i = 0; i < 300; i++)
+                for (int i = 0; i < 300 && generation == Generation; i++)
                 {
                     T form = Application.OpenForms.Cast<Form>().ToList().OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated && (match == null || match(f)));
-                    if (form != null) { Thread.Sleep(200); form.Invoke(action, form); return; }
+                    if (form != null)
+                    {
+                        Thread.Sleep(200);
+                        try { form.Invoke(action, form); } catch (Exception ex) { Console.WriteLine(ex); }
+                        return;
+                    }
                     Thread.Sleep(100);
                 }
             }) { IsBackground = true };
