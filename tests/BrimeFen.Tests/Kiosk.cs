@@ -43,6 +43,7 @@ namespace BrimeFen.Tests
             File.Copy(Catalogue, Globals.BaseFolder + "FolderTree.xml");
             Globals.CartPath = Path.Combine(Path.GetDirectoryName(ManagerLog), "WELRIRIO Download Manager.exe");
             Globals.UseHebrew = false;
+            Globals.ToraBankUserID = Globals.ToraBankPassword = null;
             Globals.Bookmarks.Clear();
             Globals.RecentFiles.Clear();
             Globals.StoredSearches.Clear();
