@@ -196,9 +196,12 @@ namespace BrimeFen.Tests
         {
             FolderBrowser fb = Browse("Hebrew", "Weekly Portion", "Bereshis");
             Kiosk.Call(fb, "c_Grid_CellClick", null, Kiosk.Cell(5, RowWith(Grid(fb), "Toldos")));
+            Kiosk.WaitForToasts();
             Kiosk.Call(fb, "c_Grid_CellClick", null, Kiosk.Cell(1, RowWith(Grid(fb), "Va'yigash")));
             Kiosk.Call(fb, "c_Grid_CellClick", null, Kiosk.Cell(5, 0));
+            Kiosk.WaitForToasts();
             Kiosk.Call(fb, "c_Grid_CellClick", null, Kiosk.Cell(5, 1));
+            Kiosk.WaitForToasts();
             fb.Close();
             Assert.Equal(new[] { "Hebrew|Parasha|Bereshit|Toldot", "S0011_R3.mp3", "S0012_R1.mp3" }, Globals.Bookmarks.Keys.OrderBy(k => k).ToArray());
 
@@ -271,6 +274,7 @@ namespace BrimeFen.Tests
             fb.Close();
 
             Kiosk.Click(f, "c_Save_Click");
+            Kiosk.WaitForToasts();
             Assert.Equal("R1", Globals.StoredSearches.Values.Single().SelectedItemPrompt);
             f.Close();
         }
@@ -304,6 +308,7 @@ namespace BrimeFen.Tests
             Assert.Equal(6, grid.Columns.Count);
 
             Kiosk.Click(f, "c_Save_Click");
+            Kiosk.WaitForToasts();
             Assert.True(Globals.StoredSearches.Values.Single().IsFileSearch);
             f.Close();
         }

@@ -38,6 +38,7 @@ namespace BrimeFen.Tests
         public static void Reset()
         {
             Interlocked.Increment(ref Generation);
+            WaitForToasts();
             Globals.BaseFolder = Path.Combine(Path.GetTempPath(), "kiosk-tests-" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(Globals.BaseFolder);
             File.Copy(Catalogue, Globals.BaseFolder + "FolderTree.xml");
@@ -49,6 +50,20 @@ namespace BrimeFen.Tests
             Globals.StoredSearches.Clear();
             Globals.PlayThreads.Clear();
             Globals.DA = new DataAccess();
+        }
+
+        /// <summary>
+        /// Waits until the notices (Toast, each on a thread of its own) have closed: Mono's
+        /// Windows Forms is not safe with several busy UI threads.
+        /// </summary>
+        public static void WaitForToasts()
+        {
+            for (int quiet = 0, i = 0; quiet < 3 && i < 100; i++)
+            {
+                quiet = Application.OpenForms.Cast<Form>().ToList().OfType<Toast>().Any() ? 0 : quiet + 1;
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
         }
 
         public static T Get<T>(object o, string field)

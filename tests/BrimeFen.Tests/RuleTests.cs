@@ -205,6 +205,7 @@ namespace BrimeFen.Tests
             Assert.Equal(6, grid.Columns.Count);
 
             Kiosk.Call(sgc, "c_Grid_CellClick", grid, Kiosk.Cell(5, 0));
+            Kiosk.WaitForToasts();
             Assert.True(Globals.Bookmarks.ContainsKey("a.mp3"));
         }
     }
