@@ -123,8 +123,7 @@ namespace BrimeFen.Tests
 
         /// <summary>
         /// Runs a play call and returns the player it shows, once closed. Mono's WebBrowser has no
-        /// engine and throws when PlayMedia_Load hands it the address, so the player's fields are
-        /// what the address is built from.
+        /// engine and keeps no address, so the player's fields are what the address is built from.
         /// </summary>
         static PlayMedia Play(Action play)
         {
@@ -491,13 +490,20 @@ namespace BrimeFen.Tests
         }
 
         [Fact]
-        public void ExitSavesTheKiosksState()
+        public void ExitSavesTheKiosksStateAndClosesPlayers()
         {
             Globals.ServerToken = new BrimeFen.WelririoAjaxSrv.AjaxServices().HomeKioskStart();
             Globals.RecentFiles.Add("old.mp3", new RecentFile(1) { LastAccessed = DateTime.Now.AddDays(-90) });
             Globals.Bookmarks.Add("Hebrew|Ravs", new Bookmark("רבנים", "Rabbis", "9", "Hebrew|Ravs", "", "", false));
+            PlayMedia player = null;
+            Kiosk.WhenOpen<PlayMedia>(pm => player = pm);
+            Thread playing = new Thread(() => Utils.PlayMediaFunc(new LiveShiurInfo("10:00 - Rabbi Yitzchak Levi;levi_live", true)));
+            playing.Start();
+            WaitFor(() => player != null);
+
             MainMenu menu = new MainMenu();
             Kiosk.Call(menu, "MainMenu_FormClosing", menu, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            Assert.True(playing.Join(10000));
             Globals.RecentFiles.Clear();
             Globals.Bookmarks.Clear();
             Utils.ReadRecentFiles();
