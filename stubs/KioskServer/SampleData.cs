@@ -25,6 +25,11 @@ namespace KioskServer
             return ds;
         }
 
+        public static IEnumerable<DataRow> FolderRows
+        {
+            get { return Folders.Rows.Cast<DataRow>(); }
+        }
+
         public static IEnumerable<DataRow> Rows(string table)
         {
             return Data.Tables[table].Rows.Cast<DataRow>();

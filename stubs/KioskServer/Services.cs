@@ -71,14 +71,13 @@ namespace KioskServer
         [WebMethod]
         public DataSet FilterFiles(string filter, string languages)
         {
-            return FileSet(Rows("Files").Where(r => InLanguages(Str(r, "Path"), languages) &&
-                (Matches(Str(r, "Title"), filter, false) || Matches(Str(r, "description"), filter, false) || Matches(Str(r, "description_heb"), filter, false))), false);
+            return Lectures(languages, r => Matches(Str(r, "Title"), filter, false) || Matches(Str(r, "description"), filter, false) || Matches(Str(r, "description_heb"), filter, false));
         }
 
         [WebMethod]
         public DataSet GetParashaFiles(string humash, string parasha, string parashaDescHeb, string parashaDescEng, string languages)
         {
-            return Search("Parasha", parasha, languages);
+            return Lectures(languages, r => string.Equals(Str(r, "Parasha"), parasha, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>
@@ -88,27 +87,27 @@ namespace KioskServer
         public DataSet GetDafFiles(string masechet, string daf, bool useCurrent, string languages)
         {
             int d = int.Parse(daf);
-            return FileSet(Rows("Files").Where(r => InLanguages(Str(r, "Path"), languages) &&
-                string.Equals(Str(r, "Masechet"), masechet, StringComparison.OrdinalIgnoreCase) && Int(r, "DafFrom") <= d && d <= Int(r, "DafTo")), false);
+            return Lectures(languages, r => string.Equals(Str(r, "Masechet"), masechet, StringComparison.OrdinalIgnoreCase) && Int(r, "DafFrom") <= d && d <= Int(r, "DafTo"));
         }
 
         [WebMethod]
         public DataSet GetHhFiles(int shiurNumber, string languages)
         {
-            return FileSet(Rows("Files").Where(r => InLanguages(Str(r, "Path"), languages) &&
-                Str(r, "HhFrom") != "" && Int(r, "HhFrom") <= shiurNumber && shiurNumber <= Int(r, "HhTo")), false);
+            return Lectures(languages, r => Str(r, "HhFrom") != "" && Int(r, "HhFrom") <= shiurNumber && shiurNumber <= Int(r, "HhTo"));
         }
 
         [WebMethod]
         public DataSet GetMoedFiles(string moed, string moedDescHeb, string moedDescEng, string languages)
         {
-            return Search("Moed", moed, languages);
+            return Lectures(languages, r => string.Equals(Str(r, "Moed"), moed, StringComparison.OrdinalIgnoreCase));
         }
 
-        DataSet Search(string column, string value, string languages)
+        /// <summary>
+        /// The searches' answer: the lectures in those languages that the rule accepts.
+        /// </summary>
+        static DataSet Lectures(string languages, Func<DataRow, bool> match)
         {
-            return FileSet(Rows("Files").Where(r => InLanguages(Str(r, "Path"), languages) &&
-                string.Equals(Str(r, column), value, StringComparison.OrdinalIgnoreCase)), false);
+            return FileSet(Rows("Files").Where(r => InLanguages(Str(r, "Path"), languages) && match(r)), false);
         }
 
         /// <summary>
@@ -117,9 +116,9 @@ namespace KioskServer
         [WebMethod]
         public DataSet GetFolderChildren(string parentID, bool videoOnly)
         {
-            DataRow parent = Folders.Rows.Cast<DataRow>().FirstOrDefault(r => Str(r, "TreeID") == parentID);
+            DataRow parent = FolderRows.FirstOrDefault(r => Str(r, "TreeID") == parentID);
             string prefix = parent == null ? "" : Str(parent, "Path") + "|";
-            return FolderSet(Folders.Rows.Cast<DataRow>().Where(r =>
+            return FolderSet(FolderRows.Where(r =>
             {
                 string path = Str(r, "Path");
                 return path.StartsWith(prefix) && path.IndexOf('|', prefix.Length) < 0 && (!videoOnly || Str(r, "Video") == "1");
@@ -129,7 +128,7 @@ namespace KioskServer
         [WebMethod]
         public DataSet GetFolderRowFromPath(string path)
         {
-            return FolderSet(Folders.Rows.Cast<DataRow>().Where(r => string.Equals(Str(r, "Path"), path, StringComparison.OrdinalIgnoreCase)));
+            return FolderSet(FolderRows.Where(r => string.Equals(Str(r, "Path"), path, StringComparison.OrdinalIgnoreCase)));
         }
 
         /// <summary>
@@ -139,7 +138,7 @@ namespace KioskServer
         public DataSet GetFolderRowsFromPartialPath(string partialPath, int useLinks)
         {
             Regex pattern = new Regex("^" + Regex.Escape(partialPath).Replace("%", ".*") + "$", RegexOptions.IgnoreCase);
-            return FolderSet(Folders.Rows.Cast<DataRow>().Where(r => pattern.IsMatch(Str(r, "Path"))).OrderBy(r => Str(r, "Path"), StringComparer.Ordinal));
+            return FolderSet(FolderRows.Where(r => pattern.IsMatch(Str(r, "Path"))).OrderBy(r => Str(r, "Path"), StringComparer.Ordinal));
         }
 
         [WebMethod]
@@ -173,7 +172,7 @@ namespace KioskServer
         public ListItem[] FilterTopicsWithInit(string filter, int notExact, int withFiles, bool english)
         {
             bool exact = notExact == 0;
-            List<ListItem> items = Folders.Rows.Cast<DataRow>()
+            List<ListItem> items = FolderRows
                 .Where(r => Matches(Str(r, "PromptDesc"), filter, exact) || Matches(Str(r, "PromptDescEnglish"), filter, exact))
                 .GroupBy(r => Str(r, "Prompt"))
                 .Select(g => new ListItem { Text = Str(g.First(), english ? "PromptDescEnglish" : "PromptDesc"), Value = g.Key }).ToList();
@@ -202,7 +201,7 @@ namespace KioskServer
         [WebMethod]
         public TopicInfo[] GetTopicsForTopicInLang(string topic, string language, bool hebrew, bool withPaths)
         {
-            return Folders.Rows.Cast<DataRow>().Where(r => Str(r, "Prompt") == topic && InLanguages(Str(r, "Path"), language))
+            return FolderRows.Where(r => Str(r, "Prompt") == topic && InLanguages(Str(r, "Path"), language))
                 .Select(r => new TopicInfo { TopicPath = Str(r, "Path"), TopicIsEdge = Str(r, "TreeEdge") == "1" }).ToArray();
         }
 
