@@ -11,5 +11,7 @@ SERVER=$!
 trap 'kill $SERVER 2>/dev/null' EXIT
 for i in $(seq 100); do (exec 3<>/dev/tcp/127.0.0.1/$PORT) 2>/dev/null && break; sleep 0.1; done
 
+export MONO_IOMAP=all
+export ProgramFiles="$PWD/stubs/DownloadManager/bin/ProgramFiles"
 RUNNER="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" mono --debug "$RUNNER" tests/BrimeFen.Tests/bin/Debug/net48/BrimeFen.Tests.dll -parallel none "$@"

@@ -37,8 +37,8 @@ namespace BrimeFen
 		/// </summary>
 		public string m_ParentID = "0";
 		/// <summary>
-		/// Set from the chosen row's Path in DrillDown. It is sent as FolderPath when files are
-		/// fetched and passed to SaveBookmark.
+		/// Set from the chosen row's Path in DrillDown and cut back to the parent's in GoBack. It is
+		/// sent as FolderPath when files are fetched and passed to SaveBookmark.
 		/// </summary>
 		public string m_Path = "";
 		public string m_StartTitle = "";
@@ -575,6 +575,8 @@ namespace BrimeFen
             m_PathDescEnglish.Pop();
             m_PathDescHebrew.Pop();
             m_ParentID = parentInfo.ParentID;
+			// A child's Path is its parent's with one '|' segment more.
+			m_Path = m_Path.Substring(0, Math.Max(0, m_Path.LastIndexOf('|')));
 			// Going back always lands on a folder level, so the file flag and the cached file data
 			// are reset.
 			m_TreeEdge = false;

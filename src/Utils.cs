@@ -716,6 +716,9 @@ namespace BrimeFen
 			int CompleteCycles = 0;
 			int daysRemainder = 0, MasechetIndex = 0;
 			int Remainder = Math.DivRem(days, 2711, out CompleteCycles);
+			// Day 0 is the previous cycle's last day (Niddah 73), so it counts as day 2711.
+			if (CompleteCycles == 0)
+				CompleteCycles = 2711;
 
 			MasechetIndex = 0;
 			// Sums tractate lengths until the total reaches the day within the cycle, then steps

@@ -13,7 +13,10 @@ namespace DownloadManager
     {
         static void Main(string[] args)
         {
-            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "requests.log");
+            // The kiosk starts it by a path with backslashes, which Mono keeps in the location and
+            // does not take as separators for the base folder.
+            string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', '/'));
+            string log = Path.Combine(folder, "requests.log");
             using (StreamWriter w = File.AppendText(log))
             {
                 w.WriteLine(DateTime.Now.ToString("s") + " " + string.Join(" ", args));

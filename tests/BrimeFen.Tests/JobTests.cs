@@ -57,9 +57,11 @@ namespace BrimeFen.Tests
         {
             Globals.ServerToken = 0;
             Globals.Moadim.Clear();
+            File.Delete(Globals.BaseFolder + "FolderTree.bin");
             new InitForm().ShowDialog();
             Assert.NotEqual(0, Globals.ServerToken);
-            Assert.Equal("http://audio-cdn.example", Globals.WelririoCloudMediaMp3Root);
+            Assert.Equal("http://audio.cloud.sample", Globals.WelririoCloudMediaMp3Root);
+            Assert.Equal("http://video.cloud.sample", Globals.WelririoCloudMediaMp4Root);
             Assert.True(File.Exists(Globals.BaseFolder + "FolderTree.bin"));
             Assert.Contains("Chanuka", Globals.Moadim.Keys);
             Assert.True(File.Exists(Globals.BaseFolder + "Moadim.xml"));
@@ -150,13 +152,29 @@ namespace BrimeFen.Tests
             pm = Play(() => Utils.PlayMediaFunc(new LiveShiurInfo("10:00 - Rabbi Yitzchak Levi;levi_live", true)));
             Assert.True(pm.IsLive);
             Assert.Equal("levi_live", pm.SourceFile);
-            LiveShiurDetails lsd = new iPhoneServices().GetNewLiveAudioArchiveDetailsList(true)[0];
-            pm = Play(() => Utils.PlayMediaFunc(lsd));
+            LiveShiurimForm latest = new LiveShiurimForm();
+            latest.Show();
+            TreeView archive = Kiosk.Get<TreeViewWithScrollEvent>(latest, "c_ArchiveTree");
+            WaitFor(() => archive.Nodes.Count > 0);
+            archive.ExpandAll();
+            archive.SelectedNode = archive.Nodes[0].Nodes[0];
+            LiveShiurDetails lsd = (LiveShiurDetails)archive.SelectedNode.Tag;
+            pm = Play(() => Kiosk.Click(latest, "c_PlayButton_Click"));
+            latest.Close();
             Assert.True(pm.IsLiveArchive);
             Assert.Equal(lsd.ShiurRavID, pm.FileFolder);
             Assert.True(Globals.RecentFiles.ContainsKey(lsd.ShiurID));
-            DataRow tbRow = new BrimeFen.ToraBankServices.ToraBankForKiosks().GetUserFiles("123456", "010180").Tables[0].Rows[1];
-            pm = Play(() => Utils.PlayMediaFunc(new ToraBankFile(tbRow)));
+
+            Globals.ToraBankUserID = "123456";   // a remembered login
+            Globals.ToraBankPassword = "010180";
+            Kiosk.WhenOpen<ToraBankLogin>(login => Kiosk.Click(login, "c_Login_Click"));
+            ToraBankTreeForm tb = new ToraBankTreeForm();
+            tb.Show();
+            TreeView tree = Kiosk.Get<TreeView>(tb, "c_Tree");
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            Kiosk.Call(tb, "c_Tree_AfterSelect", tree, new TreeViewEventArgs(tree.SelectedNode));
+            pm = Play(() => Kiosk.Call(tb, "c_Grid_CellClick", Grid(tb), Kiosk.Cell(5, 0)));
+            tb.Close();
             Assert.True(pm.IsToraBank);
             Assert.Equal("gemara1-64k.mp3", pm.SourceFile);
             Assert.Equal("123456", pm.FileFolder);
@@ -202,12 +220,20 @@ namespace BrimeFen.Tests
             Kiosk.Call(fb, "c_Grid_CellClick", null, Kiosk.Cell(5, 1));
             Kiosk.WaitForToasts();
             fb.Close();
-            Assert.Equal(new[] { "Hebrew|Parasha|Bereshit|Toldot", "S0011_R3.mp3", "S0012_R1.mp3" }, Globals.Bookmarks.Keys.OrderBy(k => k).ToArray());
+            fb = Browse("English", "Rabbis", "Rabbi Avraham Cohen", "Faith");
+            Kiosk.Click(fb, "c_Back_Click");
+            LinkLabel nav = Kiosk.Get<LinkLabel>(fb, "c_Navigation");
+            Kiosk.Call(fb, "c_Navigation_LinkClicked", nav, new LinkLabelLinkClickedEventArgs(nav.Links[2]));   // "Rabbis"
+            Kiosk.Call(fb, "c_Grid_CellClick", null, Kiosk.Cell(5, RowWith(Grid(fb), "Rabbi Yitzchak Levi")));
+            Kiosk.WaitForToasts();
+            fb.Close();
+            Assert.Equal(new[] { "English|Ravs|Levi", "Hebrew|Parasha|Bereshit|Toldot", "S0011_R3.mp3", "S0012_R1.mp3" }, Globals.Bookmarks.Keys.OrderBy(k => k).ToArray());
 
             BookmarkBrowser bb = new BookmarkBrowser();
             bb.Show();
             DataGridView grid = Grid(bb);
-            Assert.Equal(3, grid.Rows.Count);
+            Assert.Equal(4, grid.Rows.Count);
+            Assert.Equal("Rabbi Yitzchak Levi, English->Rabbis", (string)grid.Rows[RowWith(grid, "Rabbi Yitzchak Levi, ")].Cells[1].Value);
             Kiosk.Call(bb, "c_Grid_CellClick", null, Kiosk.Cell(1, RowWith(grid, "Toldos")));
             FolderBrowser opened = Application.OpenForms.OfType<FolderBrowser>().Last();
             Assert.Equal("Hebrew|Parasha|Bereshit|Toldot", opened.m_Path);
@@ -218,7 +244,7 @@ namespace BrimeFen.Tests
             Assert.True(Globals.Bookmarks["S0011_R3.mp3"].DeleteFlag);
             Kiosk.Answer(DialogResult.Yes);
             bb.Close();
-            Assert.Equal(2, Globals.Bookmarks.Count);
+            Assert.Equal(3, Globals.Bookmarks.Count);
             Assert.False(Globals.Bookmarks.ContainsKey("S0011_R3.mp3"));
         }
 
@@ -424,7 +450,9 @@ namespace BrimeFen.Tests
             f.Show();
             ListView live = Kiosk.Get<ListView>(f, "c_LiveList");
             Assert.Equal(3, live.Items.Count);
-            Assert.Contains("Rabbi Yitzchak Levi", live.Items[0].Text);   // started last
+            // Latest start first by the time's text (the stand-in's times cross midnight after 00:00).
+            string[] shown = live.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+            Assert.Equal(shown.OrderByDescending(t => t, StringComparer.Ordinal), shown);
             TreeView tree = Kiosk.Get<TreeViewWithScrollEvent>(f, "c_ArchiveTree");
             WaitFor(() => tree.Nodes.Count > 0);
             Assert.Equal(5, tree.Nodes.Count);   // five days
@@ -494,6 +522,7 @@ namespace BrimeFen.Tests
         {
             Globals.ServerToken = new BrimeFen.WelririoAjaxSrv.AjaxServices().HomeKioskStart();
             Globals.RecentFiles.Add("old.mp3", new RecentFile(1) { LastAccessed = DateTime.Now.AddDays(-90) });
+            Globals.RecentFiles.Add("new.mp3", new RecentFile(1));
             Globals.Bookmarks.Add("Hebrew|Ravs", new Bookmark("רבנים", "Rabbis", "9", "Hebrew|Ravs", "", "", false));
             PlayMedia player = null;
             Kiosk.WhenOpen<PlayMedia>(pm => player = pm);
@@ -508,7 +537,7 @@ namespace BrimeFen.Tests
             Globals.Bookmarks.Clear();
             Utils.ReadRecentFiles();
             Utils.ReadBookmarks();
-            Assert.Empty(Globals.RecentFiles);
+            Assert.Equal(new[] { "new.mp3" }, Globals.RecentFiles.Keys.ToArray());
             Assert.Equal(new[] { "Hebrew|Ravs" }, Globals.Bookmarks.Keys.ToArray());
         }
     }

@@ -33,7 +33,8 @@ namespace BrimeFen.Tests
 
         /// <summary>
         /// Points the kiosk at an empty data folder holding the sample catalogue, with no saved
-        /// state, Hebrew off, the catalogue loaded and the download manager stand-in in place.
+        /// state, Hebrew off and the catalogue loaded. The download manager stand-in is found by the
+        /// kiosk's own CartPath, under the ProgramFiles that test.sh sets as start.sh does.
         /// </summary>
         public static void Reset()
         {
@@ -42,7 +43,6 @@ namespace BrimeFen.Tests
             Globals.BaseFolder = Path.Combine(Path.GetTempPath(), "kiosk-tests-" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(Globals.BaseFolder);
             File.Copy(Catalogue, Globals.BaseFolder + "FolderTree.xml");
-            Globals.CartPath = Path.Combine(Path.GetDirectoryName(ManagerLog), "WELRIRIO Download Manager.exe");
             Globals.UseHebrew = false;
             Globals.ToraBankUserID = Globals.ToraBankPassword = null;
             Globals.Bookmarks.Clear();

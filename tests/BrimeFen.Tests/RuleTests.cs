@@ -32,6 +32,14 @@ namespace BrimeFen.Tests
             Assert.Equal("shabat", d.Masechet.Masechet);
             Assert.Equal(2, d.DafNo);
             Assert.Equal("002", d.Daf);
+            foreach (DateTime lastDay in new[] { new DateTime(2020, 1, 4), new DateTime(2027, 6, 7) })
+            {
+                d = DafOn(lastDay);   // a cycle's last day
+                Assert.Equal("nida", d.Masechet.Masechet);
+                Assert.Equal(73, d.DafNo);
+            }
+            Assert.Equal("brachot", DafOn(new DateTime(2027, 6, 8)).Masechet.Masechet);
+            Assert.Equal(2, DafOn(new DateTime(2027, 6, 8)).DafNo);
         }
 
         [Fact]
