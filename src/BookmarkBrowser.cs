@@ -312,11 +312,14 @@ namespace BrimeFen
         }
 
         /// <summary>
-        /// Columns 0 and 1 drill into a larger group or open a folder bookmark. Columns 2 to 4 act
-        /// only on single-bookmark rows, and column 5 toggles the delete flag.
+        /// Columns 0 and 1 drill into a larger group or open a folder bookmark. Columns 2 to 5 act
+        /// only on single-bookmark rows (downloads on file bookmarks alone), and column 5 toggles
+        /// the delete flag. A click on a header (row -1) does nothing.
         /// </summary>
         private void c_Grid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
             List<Bookmark> Bookmarks = (List<Bookmark>)this.c_Grid.Rows[e.RowIndex].Tag;
             switch (e.ColumnIndex)
             {
@@ -340,17 +343,18 @@ namespace BrimeFen
                     break;
 
                 case 3:
-                    if (Bookmarks.Count <= 1)
+                    if (Bookmarks.Count <= 1 && Bookmarks[0].bookmarkType == BookmarkType.File)
                         DownloadOperation(e.RowIndex, "Audio");
                     break;
 
                 case 4:
-                    if (Bookmarks.Count <= 1)
+                    if (Bookmarks.Count <= 1 && Bookmarks[0].bookmarkType == BookmarkType.File)
                         DownloadOperation(e.RowIndex, "Video");
                     break;
 
                 case 5:
-                    ToggleDelete(e.RowIndex);
+                    if (Bookmarks.Count <= 1)
+                        ToggleDelete(e.RowIndex);
                     break;
             }
         }

@@ -58,14 +58,14 @@ namespace BrimeFen {
                 // FileMode.Create overwrites any unreadable copy.
                 SaveDbFile();
             } catch ( Exception ex ) {
-                m_DS = null;
+                // A cache that cannot be written leaves the loaded data in place.
+                if ( m_FolderTree == null ) m_DS = null;
                 MessageBox.Show( ex.Message , "Error - שגיאה" , MessageBoxButtons.OK , MessageBoxIcon.Error );
             }
         }
         public void SaveDbFile() {
-            FileStream fs = new FileStream( DbFilePath , FileMode.Create );
-            m_DS.WriteXml( fs , XmlWriteMode.WriteSchema );
-            fs.Close();
+            using ( FileStream fs = new FileStream( DbFilePath , FileMode.Create ) )
+                m_DS.WriteXml( fs , XmlWriteMode.WriteSchema );
         }
     }
 }

@@ -286,9 +286,9 @@ namespace BrimeFen
 						break;
 
 					case 4:		// Video Download
-						// The HD image is shown only when HdVideo is present and true; a row
-						// without video gets the empty image.
-						e.Value = ((bool)row["Video"]) ? ( (!row.IsNull("HdVideo") && (bool)row["HdVideo"]) ? m_DownloadVideoImageHD : m_DownloadVideoImage ) : m_EmptyImage;
+						// The HD image is shown only when the HdVideo column is there and true; a
+						// row without video gets the empty image.
+						e.Value = ((bool)row["Video"]) ? ( (row.Table.Columns.Contains("HdVideo") && !row.IsNull("HdVideo") && (bool)row["HdVideo"]) ? m_DownloadVideoImageHD : m_DownloadVideoImage ) : m_EmptyImage;
 						break;
 
 					case 5:		// Bookmark
@@ -362,7 +362,7 @@ namespace BrimeFen
 						c_Grid.Cursor = Cursors.Default;
 					break;
 					
-				case 4:		// Bookmark
+				case 5:		// Bookmark
 					if (m_Level > 1)
 						c_Grid.Cursor = Cursors.Hand;
 					else
@@ -633,7 +633,8 @@ namespace BrimeFen
 			try
 			{
 				Utils.PlayMediaFunc(m_Rows[(int)RowIndex], FileRecordType.FilePaths);
-				c_Grid.Rows[(int)RowIndex].DefaultCellStyle.BackColor = RecentColor;
+				// The grid is changed on its own thread.
+				c_Grid.Invoke((MethodInvoker)delegate { c_Grid.Rows[(int)RowIndex].DefaultCellStyle.BackColor = RecentColor; });
 			}
 			catch
 			{}

@@ -25,8 +25,8 @@ namespace BrimeFen {
         /// </summary>
         public int m_HhShiurNumber = -1;
         /// <summary>
-        /// Written by the worker before Terminate runs; it is null after a failed GetFilesForPath
-        /// or a cancel.
+        /// Written by the worker before Terminate runs; it is null after a failed fetch or a
+        /// cancel.
         /// </summary>
         public DataSet ResultDS;
         public GetDataSet() {
@@ -57,13 +57,19 @@ namespace BrimeFen {
 
         public void GetDataSetByWebSrv() {
             // Exactly one fetch runs, chosen by WebSrvMethod; an unmatched value goes straight to
-            // closing and leaves ResultDS as it was.
-            if ( WebSrvMethod == WevSrvType.GetFilesForPath ) GetFilesForPath();
-            else if ( WebSrvMethod == WevSrvType.GetNewFilePathsData ) GetNewFilePathsData();
-            else if ( WebSrvMethod == WevSrvType.GetParashaFiles ) GetParashaFiles();
-            else if ( WebSrvMethod == WevSrvType.GetDafFiles ) GetDafFiles();
-            else if ( WebSrvMethod == WevSrvType.GetHhFiles ) GetHhFiles();
-            else if ( WebSrvMethod == WevSrvType.GetMoedFiles ) GetMoedFiles();
+            // closing and leaves ResultDS as it was. A failed fetch is shown to the user and
+            // leaves a null result, as GetFilesForPath does.
+            try {
+                if ( WebSrvMethod == WevSrvType.GetFilesForPath ) GetFilesForPath();
+                else if ( WebSrvMethod == WevSrvType.GetNewFilePathsData ) GetNewFilePathsData();
+                else if ( WebSrvMethod == WevSrvType.GetParashaFiles ) GetParashaFiles();
+                else if ( WebSrvMethod == WevSrvType.GetDafFiles ) GetDafFiles();
+                else if ( WebSrvMethod == WevSrvType.GetHhFiles ) GetHhFiles();
+                else if ( WebSrvMethod == WevSrvType.GetMoedFiles ) GetMoedFiles();
+            } catch ( System.Exception ex ) when ( !( ex is ThreadAbortException ) ) {
+                MessageBox.Show( ex.Message , "ERROR" , MessageBoxButtons.OK , MessageBoxIcon.Error );
+                ResultDS = null;
+            }
             // Close must run on the UI thread, so the worker hands it over with Invoke, which
             // blocks until Terminate returns.
             Invoke( TermFuncDel );

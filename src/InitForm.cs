@@ -42,7 +42,8 @@ namespace BrimeFen {
         }
 
         public void DoInitialization() {
-            Login();
+            // Without the server the kiosk is exiting, so nothing more is loaded.
+            if (!Login()) return;
             Globals.DA = new DataAccess();
             Utils.ReadRecentFiles();
             Utils.ReadBookmarks();
@@ -52,7 +53,7 @@ namespace BrimeFen {
             Invoke(TermFuncDel);
         }
 
-        private void Login() {
+        private bool Login() {
             try {
                 AjaxServices service = new AjaxServices();
                 Globals.ServerToken = service.HomeKioskStart();
@@ -60,7 +61,7 @@ namespace BrimeFen {
                 string pars = service.GetHomeKioskParameters();
                 if (!String.IsNullOrEmpty(pars)) {
                     string[] parts = pars.Split('~');
-                    if (parts.Length < 7) return;
+                    if (parts.Length < 7) return true;
                     Double.TryParse(parts[0], out Globals.ServerKioskVersion);
                     Globals.WelririoCloudMediaMp3Root = parts[1];
                     Globals.WelririoCloudMediaMp4Root = parts[2];
@@ -76,7 +77,9 @@ namespace BrimeFen {
                                                     (Globals.UseHebrew ? "תקלה" : "ERROR"),
                                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Application.Exit();
+                return false;
             }
+            return true;
         }
 
         private void ReadMoadim() {
@@ -108,7 +111,8 @@ namespace BrimeFen {
                     if (File.Exists(Globals.BaseFolder + "FolderTree.backup")) {
                         File.Delete(Globals.BaseFolder + "FolderTree.Backup");
                     }
-                    File.Move(Globals.BaseFolder + "FolderTree.xml", Globals.BaseFolder + "FolderTree.backup");
+                    if (File.Exists(Globals.BaseFolder + "FolderTree.xml"))
+                        File.Move(Globals.BaseFolder + "FolderTree.xml", Globals.BaseFolder + "FolderTree.backup");
                     File.Move(Globals.BaseFolder + "FolderTree.New", Globals.BaseFolder + "FolderTree.xml");
                     if (File.Exists(Globals.BaseFolder + "FolderTree.bin")) {
                         File.Delete(Globals.BaseFolder + "FolderTree.bin");
@@ -145,7 +149,7 @@ namespace BrimeFen {
                     lastMod = d;        // this is the data foldertree.xml was last written
                 }
             } catch (Exception e) {
-                Console.WriteLine("Getting web length ", e);
+                Console.WriteLine("Getting web length {0}", e);
             } finally {
                 if (response != null) {
                     response.Close();
@@ -181,7 +185,7 @@ namespace BrimeFen {
                     }
                 }
             } catch (Exception e) {
-                Console.WriteLine("CopyFileFromWeb", e);
+                Console.WriteLine("CopyFileFromWeb {0}", e);
                 return false;
             }
             finally {

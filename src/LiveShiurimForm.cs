@@ -60,16 +60,17 @@ namespace BrimeFen
 
     /// <summary>
     /// Sorts newest start first. It compares the hour strings, then the minute strings, and negates
-    /// the result; two-digit strings order the same as numbers, so "10" precedes "09".
+    /// the result; two-digit strings order the same as numbers, so "10" precedes "09". An entry
+    /// that did not parse (null time) goes last.
     /// </summary>
     public class LiveInfoComparer : Comparer<LiveShiurInfo>
     {
         public override int Compare(LiveShiurInfo x, LiveShiurInfo y)
         {
             if (x.StartHour != y.StartHour)
-                return -x.StartHour.CompareTo(y.StartHour);
+                return -string.Compare(x.StartHour, y.StartHour);
 
-            return -x.StartMinute.CompareTo(y.StartMinute);
+            return -string.Compare(x.StartMinute, y.StartMinute);
         }
     }
 
@@ -198,7 +199,7 @@ namespace BrimeFen
 
             // A Forms timer ticks on the UI thread, so TimerEventProcessor can touch controls
             // directly.
-            m_Timer = new System.Windows.Forms.Timer();
+            m_Timer = new System.Windows.Forms.Timer(components);
             m_Timer.Tick += new EventHandler(TimerEventProcessor);
             m_Timer.Interval = 30000;
             m_Timer.Start();
@@ -302,24 +303,36 @@ namespace BrimeFen
         /// </summary>
         public void GetArchiveAndFillTree()
         {            
-            iPhoneServices iphoneSrv = new iPhoneServices();
-            LiveShiurDetails[] LiveVideoArchive = iphoneSrv.GetNewLiveVideoArchiveDetailsList(!Globals.UseHebrew);
-            LiveShiurDetails[] LiveAudioArchive = iphoneSrv.GetNewLiveAudioArchiveDetailsList(!Globals.UseHebrew);
+            try
+            {
+                iPhoneServices iphoneSrv = new iPhoneServices();
+                LiveShiurDetails[] LiveVideoArchive = iphoneSrv.GetNewLiveVideoArchiveDetailsList(!Globals.UseHebrew);
+                LiveShiurDetails[] LiveAudioArchive = iphoneSrv.GetNewLiveAudioArchiveDetailsList(!Globals.UseHebrew);
 
-            ArchiveList.Clear();
-            foreach (LiveShiurDetails lsd in LiveVideoArchive)
-                ArchiveList.Add(lsd);
+                ArchiveList.Clear();
+                if (LiveVideoArchive != null)
+                    foreach (LiveShiurDetails lsd in LiveVideoArchive)
+                        ArchiveList.Add(lsd);
 
-            foreach (LiveShiurDetails lsd in LiveAudioArchive)
-                ArchiveList.Add(lsd);
+                if (LiveAudioArchive != null)
+                    foreach (LiveShiurDetails lsd in LiveAudioArchive)
+                        ArchiveList.Add(lsd);
 
-            // Set only after the list is refilled, so the cache check never skips a fetch that has
-            // not finished.
-            LastArchiveRefresh = DateTime.Now;
+                // Set only after the list is refilled, so the cache check never skips a fetch that
+                // has not finished.
+                LastArchiveRefresh = DateTime.Now;
 
-            // Invoke blocks this thread until FillArchiveTree has finished on the UI thread. The
-            // null argument only satisfies Action<object>.
-            this.Invoke(FillArchiveTreeDel, new object[] { null });            
+                // Invoke blocks this thread until FillArchiveTree has finished on the UI thread.
+                // The null argument only satisfies Action<object>.
+                this.Invoke(FillArchiveTreeDel, new object[] { null });            
+            }
+            catch (Exception ex)
+            {
+                // A failed fetch is reported as the live list's is; a window closed meanwhile is
+                // left alone.
+                if (!IsDisposed)
+                    MessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
@@ -478,7 +491,8 @@ namespace BrimeFen
 
         protected override void Dispose(bool disposing)
         {
-            // components owns the two ImageLists; the base class disposes the child controls.
+            // components owns the two ImageLists and the timer; the base class disposes the child
+            // controls.
             if (disposing && components != null)
                 components.Dispose();
 

@@ -37,6 +37,8 @@ namespace BrimeFen {
 
         private void MainMenu_FormClosing(object sender, FormClosingEventArgs e) {
             try {
+                // Players close first, so the positions they hand back are saved.
+                KillPlayThread();
                 Utils.SaveRecentFiles();
                 Utils.SaveBookmarks();
                 Utils.SaveStoredSearches();
@@ -44,7 +46,6 @@ namespace BrimeFen {
                 Globals.SetRegistryValue("ToraBankUserId", Globals.ToraBankUserID);
                 Globals.SetRegistryValue("ToraBankPassword", Globals.ToraBankPassword);
                 Logout();
-                KillPlayThread();
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, (Globals.UseHebrew ? "שגיאה" : "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -98,13 +99,15 @@ namespace BrimeFen {
             try {
                 LiveShiurimForm ls = new LiveShiurimForm();
                 ls.Show();
-            } catch { }
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message, (Globals.UseHebrew ? "שגיאה" : "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void c_ToraBank_Click(object sender, EventArgs e) {
             try {
                 ToraBankTreeForm tb = new ToraBankTreeForm();
-                tb.Show();
+                if (!tb.IsDisposed) tb.Show();
             } catch (Exception ex) {
                 Console.WriteLine(ex.Message);
             }

@@ -269,6 +269,7 @@ namespace BrimeFen
             // An empty DataSet will be returned if an error occurred.
             //
             m_Sgc.DisplayGrid(gds.ResultDS);
+            gds.Dispose();
         }
 
         protected override void Dispose(bool disposing)

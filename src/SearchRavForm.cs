@@ -103,9 +103,10 @@ namespace BrimeFen
             // Select stored entry
             foreach (ListViewItem li in c_List.Items)
             {
-                // Compares the full comma-separated ID string; selecting the first match fires
-                // c_List_SelectedIndexChanged, which loads the photo and topics.
-                if ((string)li.Tag == PrevSearch.SelectedItemPrompt)
+                // Compares the first of the comma-separated IDs, the one c_Save_Click stores;
+                // selecting the first match fires c_List_SelectedIndexChanged, which loads the
+                // photo and topics.
+                if (((string)li.Tag).Split(',')[0] == PrevSearch.SelectedItemPrompt)
                 {
                     li.EnsureVisible();
                     li.Selected = true;
@@ -244,6 +245,8 @@ namespace BrimeFen
             {
                 components.Dispose();
             }
+            if (disposing && m_Timer != null)
+                m_Timer.Dispose();
             base.Dispose(disposing);
         }
 

@@ -104,7 +104,7 @@ namespace BrimeFen
         private void SearchTopicForm_Load(object sender, EventArgs e)
         {
             m_WebSrv = new WelririoAjaxSrv.AjaxServices();
-            m_Timer = new System.Windows.Forms.Timer();
+            m_Timer = new System.Windows.Forms.Timer(components);
             m_Timer.Tick += new EventHandler(TimerEventProcessor);
             // 1000 ms is how long typing must pause before a search runs.
             m_Timer.Interval = 1000;
@@ -119,6 +119,7 @@ namespace BrimeFen
         {
             InInit = true;
             c_Topic.Text = PrevSearch.SearchedText;
+            c_Exact.Checked = PrevSearch.ExactMatch;
             // The search is called directly because InInit blocks the TextChanged path, which
             // would also wait for the timer.
             RefreshList();
@@ -305,6 +306,7 @@ namespace BrimeFen
             // finished.
             DS.ShowDialog();
             m_Sgc.DisplayGrid(DS.ResultDS);
+            DS.Dispose();
         }
 
         private void c_Save_Click(object sender, EventArgs e)

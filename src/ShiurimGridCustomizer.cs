@@ -365,9 +365,20 @@ namespace BrimeFen
 
         private void PlayMediaFunc(object RowIndex)
         {
-            Utils.PlayMediaFunc(m_Rows[(int)RowIndex], FileRecordType.NewFilePathsData);
-            // The row is recoloured as recent once the Utils playback call returns.
-            c_Grid.Rows[(int)RowIndex].DefaultCellStyle.BackColor = RecentColor;
+            DataRow row = m_Rows[(int)RowIndex];
+            Utils.PlayMediaFunc(row, FileRecordType.NewFilePathsData);
+            // The row is recoloured as recent once the Utils playback call returns, on the grid's
+            // thread and only while the grid still shows it; a closed window is left alone.
+            try
+            {
+                c_Grid.Invoke((MethodInvoker)delegate
+                {
+                    int i = m_Rows == null ? -1 : Array.IndexOf(m_Rows, row);
+                    if (i >= 0)
+                        c_Grid.Rows[i].DefaultCellStyle.BackColor = RecentColor;
+                });
+            }
+            catch (InvalidOperationException) { }
         }
 
         private void DownloadOperation(int RowIndex, string FileType)

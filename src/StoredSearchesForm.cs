@@ -81,6 +81,7 @@ namespace BrimeFen
                         };
                         pb.Load("http://www.media-library.example/imgs/Ravs/" + RavID + ".jpg");
                         Bitmap bmp = new Bitmap(pb.Image, new Size(32, 30));
+                        pb.Dispose();
                         gridRow.Cells[0].Value = bmp;
                     }
                     catch (Exception) { }      // Not important enough to show error message

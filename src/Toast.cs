@@ -63,6 +63,7 @@ namespace BrimeFen
                 case 2:
                     if(m_Counter >= 50)
                     {
+                        ((Timer)sender).Dispose();
                         this.Close();
                     }
                     break;

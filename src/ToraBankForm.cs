@@ -34,6 +34,7 @@ namespace BrimeFen
         { 
             ToraBankLogin loginForm = new ToraBankLogin();
             loginForm.ShowDialog();
+            loginForm.Dispose();
             if (!loginForm.LoginSuccessfull) { Close(); return; }
             this.ToraBankUserID = loginForm.UserID;
             ToraBankUserName = loginForm.UserName;
@@ -60,6 +61,8 @@ namespace BrimeFen
             colPlay.HeaderText = "";
             WebSrv = new ToraBankServices.ToraBankForKiosks();
             GetUserFiles();
+            // An account with no files has closed the form.
+            if (FileDict.Count == 0) return;
             FillTopicList();
         }
 
@@ -312,9 +315,9 @@ namespace BrimeFen
             {
                 UserID = (string)row["UserID"];
                 FileName = (string)row["FileName"];
-                FileTitle = (string)row["Title"];
+                FileTitle = row["Title"] as string;
                 FileTopic = (string)row["FolderName"];
-                FileSize = row.IsNull("FileSize") ? -1 : (long)row["FileSize"];
+                FileSize = row.IsNull("FileSize") ? -1 : Convert.ToInt64(row["FileSize"]);
                 LoadTime = (DateTime)row["DateUploaded"];
                 FileTopicDescription = Utils.GetValueFromRowByLanguage(row, "FolderDescriptiopn", "FolderDescriptiopnEnglish", "FolderName");
                 FolderID = (int)row["FolderID"];

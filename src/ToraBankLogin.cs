@@ -103,8 +103,9 @@ namespace BrimeFen {
             
             if (!ToraBank.Login(c_UserID.Text, c_Password.Text))
             {
-            	Toast toast = new Toast("שגיאה במספר חשבון או בסיסמא");
+            	Toast toast = new Toast(Globals.UseHebrew ? "שגיאה במספר חשבון או בסיסמא" : "Wrong account number or password");
         		toast.ShowDialog();
+        		toast.Dispose();
 				return;
 			}
 
@@ -144,6 +145,7 @@ namespace BrimeFen {
             p.StartInfo.FileName = "http://www.torah-portal.example/ToraBank/ToraBankMain.aspx" + (Globals.UseHebrew ? "" : "?English=True");
             p.StartInfo.UseShellExecute = true;
             p.Start();
+            p.Dispose();
         }
 
         /// <summary>

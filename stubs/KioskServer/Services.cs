@@ -155,13 +155,15 @@ namespace KioskServer
 
         /// <summary>
         /// The rabbis whose Hebrew name, or in English also whose English name, fits the text;
-        /// notExact is 0 for an exact match.
+        /// notExact is 0 for an exact match. A rabbi with several records is one item whose Value
+        /// joins their IDs with commas.
         /// </summary>
         [WebMethod]
         public ListItem[] FilterRabbanimWithInit(string filter, int notExact, bool english)
         {
             return Rows("Rabbis").Where(r => Matches(Str(r, "Name"), filter, notExact == 0) || (english && Matches(Str(r, "NameEnglish"), filter, notExact == 0)))
-                .Select(r => new ListItem { Text = Str(r, english ? "NameEnglish" : "Name"), Value = Str(r, "RavID") }).ToArray();
+                .GroupBy(r => Str(r, english ? "NameEnglish" : "Name"))
+                .Select(g => new ListItem { Text = g.Key, Value = string.Join(",", g.Select(r => Str(r, "RavID"))) }).ToArray();
         }
 
         /// <summary>

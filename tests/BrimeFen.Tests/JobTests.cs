@@ -45,6 +45,17 @@ namespace BrimeFen.Tests
             Assert.True(done());
         }
 
+        /// <summary>
+        /// Runs an action with one of the kiosk's services unreachable.
+        /// </summary>
+        static void WithoutService(string setting, Action action)
+        {
+            string url = (string)BrimeFen.Properties.Settings.Default[setting];
+            BrimeFen.Properties.Settings.Default[setting] = "http://127.0.0.1:1/unreachable.asmx";
+            try { action(); }
+            finally { BrimeFen.Properties.Settings.Default[setting] = url; }
+        }
+
         static string[] NewRequests(int before)
         {
             WaitFor(() => Kiosk.ManagerRequests().Length > before);
@@ -107,6 +118,8 @@ namespace BrimeFen.Tests
             Assert.Equal(2, grid.Rows.Count);
             Assert.StartsWith("1. Parashat Va'yigash: a lesson on the portion, 62Minutes, 28 MB", (string)grid.Rows[0].Cells[1].Value);
             Assert.Equal("Rabbi Yaakov Mizrachi", Kiosk.Get<Label>(fb, "c_RavName").Text);
+            Kiosk.Get<DataSet>(fb, "m_DS").Tables[0].Columns.Remove("HdVideo");   // an optional column
+            Assert.NotNull(grid.Rows[1].Cells[4].FormattedValue);
 
             Kiosk.Click(fb, "c_Video_Click");
             Assert.Equal(1, grid.Rows.Count);
@@ -211,7 +224,11 @@ namespace BrimeFen.Tests
         [Fact]
         public void BookmarksAreSavedGroupedOpenedAndDeleted()
         {
-            FolderBrowser fb = Browse("Hebrew", "Weekly Portion", "Bereshis");
+            FolderBrowser fb = Browse("Hebrew", "Weekly Portion", "Bereshis", "Toldos");
+            Kiosk.Call(fb, "c_Grid_CellClick", null, Kiosk.Cell(5, 0));
+            Kiosk.WaitForToasts();
+            fb.Close();
+            fb = Browse("Hebrew", "Weekly Portion", "Bereshis");
             Kiosk.Call(fb, "c_Grid_CellClick", null, Kiosk.Cell(5, RowWith(Grid(fb), "Toldos")));
             Kiosk.WaitForToasts();
             Kiosk.Call(fb, "c_Grid_CellClick", null, Kiosk.Cell(1, RowWith(Grid(fb), "Va'yigash")));
@@ -227,13 +244,20 @@ namespace BrimeFen.Tests
             Kiosk.Call(fb, "c_Grid_CellClick", null, Kiosk.Cell(5, RowWith(Grid(fb), "Rabbi Yitzchak Levi")));
             Kiosk.WaitForToasts();
             fb.Close();
-            Assert.Equal(new[] { "English|Ravs|Levi", "Hebrew|Parasha|Bereshit|Toldot", "S0011_R3.mp3", "S0012_R1.mp3" }, Globals.Bookmarks.Keys.OrderBy(k => k).ToArray());
+            Assert.Equal(new[] { "English|Ravs|Levi", "Hebrew|Parasha|Bereshit|Toldot", "S0006_R1.mp3", "S0011_R3.mp3", "S0012_R1.mp3" }, Globals.Bookmarks.Keys.OrderBy(k => k).ToArray());
 
             BookmarkBrowser bb = new BookmarkBrowser();
             bb.Show();
             DataGridView grid = Grid(bb);
-            Assert.Equal(4, grid.Rows.Count);
+            Assert.Equal(4, grid.Rows.Count);   // Rabbi Cohen's two files make one group row
             Assert.Equal("Rabbi Yitzchak Levi, English->Rabbis", (string)grid.Rows[RowWith(grid, "Rabbi Yitzchak Levi, ")].Cells[1].Value);
+            Kiosk.Call(bb, "c_Grid_CellClick", null, Kiosk.Cell(1, -1));   // a header
+            Kiosk.Call(bb, "c_Grid_CellClick", null, Kiosk.Cell(5, RowWith(grid, "Rabbi Avraham Cohen")));
+            Assert.DoesNotContain(Globals.Bookmarks.Values, b => b.DeleteFlag);
+            int before = Kiosk.ManagerRequests().Length;
+            Kiosk.Call(bb, "c_Grid_CellClick", null, Kiosk.Cell(3, RowWith(grid, "Toldos")));   // a folder has no download
+            Thread.Sleep(1500);
+            Assert.Equal(before, Kiosk.ManagerRequests().Length);
             Kiosk.Call(bb, "c_Grid_CellClick", null, Kiosk.Cell(1, RowWith(grid, "Toldos")));
             FolderBrowser opened = Application.OpenForms.OfType<FolderBrowser>().Last();
             Assert.Equal("Hebrew|Parasha|Bereshit|Toldot", opened.m_Path);
@@ -244,7 +268,7 @@ namespace BrimeFen.Tests
             Assert.True(Globals.Bookmarks["S0011_R3.mp3"].DeleteFlag);
             Kiosk.Answer(DialogResult.Yes);
             bb.Close();
-            Assert.Equal(3, Globals.Bookmarks.Count);
+            Assert.Equal(4, Globals.Bookmarks.Count);
             Assert.False(Globals.Bookmarks.ContainsKey("S0011_R3.mp3"));
         }
 
@@ -350,6 +374,13 @@ namespace BrimeFen.Tests
             Assert.Equal(6, grid.Columns.Count);
             ListView folders = Kiosk.Get<ListView>(f, "c_ListFolders");
             Assert.True(folders.Items.Cast<ListViewItem>().All(i => ((string)((DataRow)i.Tag)["Path"]).StartsWith("Hebrew|") && ((string)((DataRow)i.Tag)["Path"]).EndsWith(pi.ParashaName)));
+            WithoutService("BrimeFen_WelririoAjaxSrv_AjaxServices", () =>
+            {
+                Thread told = Kiosk.Answer(DialogResult.OK);
+                Kiosk.Call(f, "FillFilesGrid");
+                Assert.True(told.Join(5000));
+            });
+            Assert.Equal(2, grid.Columns.Count);   // no results
             f.Close();
 
             f = new SearchParashaForm { m_LanguageString = "ENGLISH" };
@@ -417,8 +448,9 @@ namespace BrimeFen.Tests
         [Fact]
         public void StoredSearchesRerunAndAreDeletedAfterConfirmation()
         {
-            StoredSearch rav = new StoredSearch(StoredSearchType.StoredSearchRav, "levi", "R2", "Rabbi Yitzchak Levi", false);
-            StoredSearch topic = new StoredSearch(StoredSearchType.StoredSearchTopic, "prayer", "Tefila", "Prayer", false);
+            // Saved as the search windows save them: the rabbi by the first of his IDs (R3,R4).
+            StoredSearch rav = new StoredSearch(StoredSearchType.StoredSearchRav, "mizrachi", "R3", "Rabbi Yaakov Mizrachi", false);
+            StoredSearch topic = new StoredSearch(StoredSearchType.StoredSearchTopic, "prayer", "Tefila", "Prayer", true);
             Globals.StoredSearches.Add(rav.SearchKey, rav);
             Globals.StoredSearches.Add(topic.SearchKey, topic);
             StoredSearchesForm f = new StoredSearchesForm();
@@ -432,9 +464,11 @@ namespace BrimeFen.Tests
             Assert.NotEqual(DateTime.MinValue, rav.LastUsedDate);
 
             int folders = -1;
-            Kiosk.WhenOpen<SearchTopicForm>(s => { folders = Kiosk.Get<ListView>(s, "c_FolderResultView").Items.Count; s.Close(); });
+            bool exact = false;
+            Kiosk.WhenOpen<SearchTopicForm>(s => { folders = Kiosk.Get<ListView>(s, "c_FolderResultView").Items.Count; exact = Kiosk.Get<CheckBox>(s, "c_Exact").Checked; s.Close(); });
             Kiosk.Call(f, "c_Grid_CellClick", null, Kiosk.Cell(1, 1));
             Assert.Equal(2, folders);
+            Assert.True(exact);
 
             Kiosk.Call(f, "c_Grid_CellClick", null, Kiosk.Cell(2, 0));
             Assert.True(rav.DeleteFlag);
@@ -467,6 +501,17 @@ namespace BrimeFen.Tests
             int before = Kiosk.ManagerRequests().Length;
             Kiosk.Click(f, "c_DownloadButton_Click");
             Assert.Equal("    " + (lsd.IsVideo ? Globals.ServerMp4Folder : Globals.ServerMp3Folder) + "Live/R1/" + Path.ChangeExtension(lsd.ShiurID, lsd.IsVideo ? ".mp4" : ".mp3"), NewRequests(before)[1]);
+            Kiosk.Click(f, "c_Back_Click");
+            Assert.False(Kiosk.Get<System.Windows.Forms.Timer>(f, "m_Timer").Enabled);   // no refresh after Back
+
+            LiveShiurimForm.LastArchiveRefresh = DateTime.MinValue;
+            WithoutService("BrimeFen_welririo_srv_iPhoneServices", () =>
+            {
+                Kiosk.Answer(DialogResult.OK);   // the live list's error
+                f = new LiveShiurimForm();
+                f.Show();
+                Assert.True(Kiosk.Answer(DialogResult.OK).Join(15000));   // last week's
+            });
             f.Close();
         }
 
@@ -499,6 +544,15 @@ namespace BrimeFen.Tests
             Kiosk.Call(tb, "c_Grid_CellClick", grid, Kiosk.Cell(4, 0));
             Assert.Equal("    " + Globals.ServerName + "/Downloads/ToraBankDownload.aspx?FileName=gemara1.mp3&UserID=123456&Password=010180", NewRequests(before)[1]);
             tb.Close();
+
+            // A file row with no title and its size in an int column still reads its folder and size.
+            DataTable files = tb.UsersFilesDS.Tables[0].Clone();
+            files.Columns["FileSize"].DataType = typeof(int);
+            files.ImportRow(tb.UsersFilesDS.Tables[0].Rows[0]);
+            files.Rows[0]["Title"] = DBNull.Value;
+            ToraBankFile untitled = new ToraBankFile(files.Rows[0]);
+            Assert.Equal(files.Rows[0]["FolderName"], untitled.FileTopic);
+            Assert.Equal(Convert.ToInt64(files.Rows[0]["FileSize"]), untitled.FileSize);
         }
 
         [Fact]

@@ -85,9 +85,9 @@ namespace BrimeFen.Tests
             Assert.Equal("09:30 - Rav X", a.ToString());
             Assert.Null(new LiveShiurInfo("no separator", true).PubName);
 
-            List<LiveShiurInfo> list = new List<LiveShiurInfo> { a, new LiveShiurInfo("10:05 - B;b", true), new LiveShiurInfo("09:45 - C;c", false) };
+            List<LiveShiurInfo> list = new List<LiveShiurInfo> { a, new LiveShiurInfo("no separator", true), new LiveShiurInfo("10:05 - B;b", true), new LiveShiurInfo("09:45 - C;c", false) };
             list.Sort(new LiveInfoComparer());
-            Assert.Equal(new[] { "10:05 - B", "09:45 - C", "09:30 - Rav X" }, list.ConvertAll(l => l.ToString()));
+            Assert.Equal(new[] { "10:05 - B", "09:45 - C", "09:30 - Rav X", ": - " }, list.ConvertAll(l => l.ToString()));
         }
 
         [Fact]
@@ -186,6 +186,13 @@ namespace BrimeFen.Tests
             File.Delete(Globals.BaseFolder + "FolderTree.xml");
             DataAccess cached = new DataAccess();
             Assert.Equal(da.m_FolderTree.Rows.Count, cached.m_FolderTree.Rows.Count);
+
+            // A cache that cannot be written keeps the catalogue read from the XML.
+            File.Copy(Kiosk.Catalogue, Globals.BaseFolder + "FolderTree.xml");
+            File.Delete(Globals.BaseFolder + "FolderTree.bin");
+            Directory.CreateDirectory(Globals.BaseFolder + "FolderTree.bin");
+            Kiosk.Answer(DialogResult.OK);
+            Assert.NotNull(new DataAccess().m_DS);
         }
 
         [Fact]
@@ -197,9 +204,10 @@ namespace BrimeFen.Tests
             foreach (string c in new[] { "FileName", "Title", "RavID", "RavNameHeb", "RavNameEng", "Path", "description", "description_heb" }) t.Columns.Add(c);
             t.Columns.Add("Video", typeof(bool));
             t.Columns.Add("FileLength", typeof(int));
+            t.Columns.Add("FileLengthVideo", typeof(int));
             t.Columns.Add("Order", typeof(int));
             t.Columns.Add("FileSize", typeof(decimal));
-            t.Rows.Add("a.mp3", "T", "R1", "רב", "Rav", "Hebrew|Parasha", "d", "ד", false, 30, 1, 5000000m);
+            t.Rows.Add("a.mp3", "T", "R1", "רב", "Rav", "Hebrew|Parasha", "d", "ד", false, 30, 30, 1, 5000000m);
 
             sgc.DisplayGrid((DataSet)null);
             Assert.Equal(2, grid.Columns.Count);
@@ -211,10 +219,26 @@ namespace BrimeFen.Tests
             Assert.Equal(1, grid.Rows.Count);
             sgc.DisplayGrid(t);
             Assert.Equal(6, grid.Columns.Count);
+            sgc.DisplayGrid((DataSet)null);
+            Assert.Equal(1, grid.Rows.Count);
+            sgc.DisplayGrid(t);
 
             Kiosk.Call(sgc, "c_Grid_CellClick", grid, Kiosk.Cell(5, 0));
             Kiosk.WaitForToasts();
             Assert.True(Globals.Bookmarks.ContainsKey("a.mp3"));
+
+            // A play that ends after the results changed colours only its own row, if still shown.
+            Form window = new Form();
+            window.Controls.Add(grid);
+            window.Show();
+            Kiosk.WhenOpen<PlayMedia>(pm => { sgc.DisplayGrid(new DataTable()); pm.Close(); });
+            Kiosk.Call(sgc, "PlayMediaFunc", 0);
+            Assert.NotEqual(Kiosk.Get<System.Drawing.Color>(sgc, "RecentColor"), grid.Rows[0].DefaultCellStyle.BackColor);
+            sgc.DisplayGrid(t);
+            Kiosk.WhenOpen<PlayMedia>(pm => pm.Close());
+            Kiosk.Call(sgc, "PlayMediaFunc", 0);
+            Assert.Equal(Kiosk.Get<System.Drawing.Color>(sgc, "RecentColor"), grid.Rows[0].DefaultCellStyle.BackColor);
+            window.Close();
         }
     }
 }
