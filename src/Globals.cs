@@ -736,19 +736,16 @@ namespace BrimeFen
                 }
             }
 
-        /// <summary>
-        /// a is the order name, b the tractate key and c the page value stored in DafNo.
-        /// </summary>
-        public MasechetInfo(int i, string a, string b, int c)
+        public MasechetInfo(int i, string sederName, string masechet, int dafNo)
             {
             Index = i;
-            Masechet = b;
-            DafNo = c;
+            Masechet = masechet;
+            DafNo = dafNo;
             // Matches the order name without regard to case; if no name in Sdarim matches, Seder
             // stays null. Sdarim must already be filled when this runs.
             foreach (SederInfo s in DafYomiCalculator.Sdarim)
                 {
-                if (s.SederName.ToUpper() == a.ToUpper())
+                if (s.SederName.ToUpper() == sederName.ToUpper())
                     {
                     Seder = s;
                     break;

@@ -130,13 +130,13 @@ namespace BrimeFen {
             WebResponse webResponse = null;
             Stream source = null;
             FileStream dest = null;
-            string urlN = Properties.Settings.Default.FolderTreeUrl;
+            string folderTreeUrl = Properties.Settings.Default.FolderTreeUrl;
             WebResponse response = null;
             int length = 0;
             DateTime lastMod = DateTime.MinValue;
 
             try {
-                WebRequest request = WebRequest.Create(urlN);
+                WebRequest request = WebRequest.Create(folderTreeUrl);
                 request.Method = "HEAD";
                 response = request.GetResponse();
                 int h;
@@ -157,8 +157,8 @@ namespace BrimeFen {
             }
 
             FileInfo fInfo = new FileInfo(Globals.BaseFolder + "FolderTree.xml");
-            TimeSpan d1 = lastMod - fInfo.LastWriteTime;
-            if (d1.Days <= 1) {
+            TimeSpan newerBy = lastMod - fInfo.LastWriteTime;
+            if (newerBy.Days <= 1) {
                 return false;
             }
 
@@ -167,10 +167,10 @@ namespace BrimeFen {
                 return false;
             }
 
-            HttpWebRequest request1 = (HttpWebRequest)WebRequest.Create(urlN);
-            request1.UserAgent = "WELRIRIO New Home Kiosk";
+            HttpWebRequest downloadRequest = (HttpWebRequest)WebRequest.Create(folderTreeUrl);
+            downloadRequest.UserAgent = "WELRIRIO New Home Kiosk";
             try {
-                webResponse = request1.GetResponse();
+                webResponse = downloadRequest.GetResponse();
                 source = webResponse.GetResponseStream();
                 Byte[] buf = new Byte[10240];
                 int count = source.Read(buf, 0, 10240);

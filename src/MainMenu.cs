@@ -26,8 +26,8 @@ namespace BrimeFen {
         }
 
         private void MainMenu_Load(object sender, EventArgs e) {
-            InitForm tmp = new InitForm();
-            tmp.ShowDialog();
+            InitForm initForm = new InitForm();
+            initForm.ShowDialog();
         }
 
         private void c_Download_Click(object sender, EventArgs e) {

@@ -202,13 +202,13 @@ namespace BrimeFen
             if (c_Topics.SelectedItems.Count == 0) return;
 
             TopicInfo ravTopic = (TopicInfo)c_Topics.SelectedItems[0].Tag;
-            GetDataSet Glob = new GetDataSet();
-            DataRow[] row = Glob.GetFolderRowFromPath(ravTopic.TopicPath);
+            GetDataSet gDataSet = new GetDataSet();
+            DataRow[] rows = gDataSet.GetFolderRowFromPath(ravTopic.TopicPath);
             // With no folder row matching the topic path, nothing opens.
-            if (row.Length == 0) return;
+            if (rows.Length == 0) return;
             
             FolderBrowser folder = new FolderBrowser() {
-                m_ParentID = (string)row[0]["TreeID"],
+                m_ParentID = (string)rows[0]["TreeID"],
                 m_VideoOnly = false,
                 m_Path = ravTopic.TopicPath,
                 m_TreeEdge = ravTopic.TopicIsEdge,

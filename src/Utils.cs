@@ -660,16 +660,16 @@ namespace BrimeFen
 				No -= 100;
 			}
 
-			int Remainder = 0;
+			int Units = 0;
 			// For example, 42 splits into 4 and 2, giving Yud[2] then Aleph[1]. 15 has a tens
 			// digit of 1, so the whole value indexes Aleph[14]. 130 gives the hundred letter, then
 			// 30 gives Yud[1] with no units letter.
-			int Dividend = Math.DivRem(No, 10, out Remainder);
-			if (Dividend >= 2 )
+			int Tens = Math.DivRem(No, 10, out Units);
+			if (Tens >= 2 )
 			{
-				s = s + Yud[Dividend - 2];
-				if (Remainder != 0)
-					s = s + Aleph[Remainder - 1];
+				s = s + Yud[Tens - 2];
+				if (Units != 0)
+					s = s + Aleph[Units - 1];
 			}
 			else
 			{
@@ -702,8 +702,8 @@ namespace BrimeFen
 
 		/// <summary>
 		/// Finds today's place in the 2711-day cycle counted from 1 March 2005. Math.DivRem returns
-		/// the quotient into Remainder and puts the day within the current cycle into
-		/// CompleteCycles, and the rest of the method works from that day.
+		/// the number of complete cycles and puts the day within the current cycle into CycleDay,
+		/// and the rest of the method works from that day.
 		/// </summary>
 		public static DafYomiInfo CalculateDafYomi(int DaysOffset)
 		{
@@ -713,25 +713,25 @@ namespace BrimeFen
 			TimeSpan Date = (DateTime.Now - RefDate) + new TimeSpan(DaysOffset, 0, 0, 0);
 
 			int days = Date.Days;
-			int CompleteCycles = 0;
+			int CycleDay = 0;
 			int daysRemainder = 0, MasechetIndex = 0;
-			int Remainder = Math.DivRem(days, 2711, out CompleteCycles);
+			int CompleteCycles = Math.DivRem(days, 2711, out CycleDay);
 			// Day 0 is the previous cycle's last day (Niddah 73), so it counts as day 2711.
-			if (CompleteCycles == 0)
-				CompleteCycles = 2711;
+			if (CycleDay == 0)
+				CycleDay = 2711;
 
 			MasechetIndex = 0;
 			// Sums tractate lengths until the total reaches the day within the cycle, then steps
 			// back one tractate so daysRemainder is the day that tractate began. If the first two
 			// had 63 and 156 pages and the day is 70, the loop stops at index 2. Stepping back
 			// gives index 1 and start 63, so the page is 70 - 63 + 1 = 8.
-			while (daysRemainder < CompleteCycles && MasechetIndex < DafYomiCalculator.Masechtot.Length)
+			while (daysRemainder < CycleDay && MasechetIndex < DafYomiCalculator.Masechtot.Length)
 			{
 				daysRemainder += DafYomiCalculator.Masechtot[MasechetIndex++].DafNo;
 			}
 			MasechetIndex -= 1;
 			daysRemainder -= DafYomiCalculator.Masechtot[MasechetIndex].DafNo;
-			int CurDaf = CompleteCycles - daysRemainder + 1;
+			int CurDaf = CycleDay - daysRemainder + 1;
 			MasechetInfo Mas = DafYomiCalculator.Masechtot[MasechetIndex];
 			SederInfo Seder = DafYomiCalculator.Masechtot[MasechetIndex].Seder;
 
