@@ -691,7 +691,7 @@ namespace BrimeFen
                     break;
                 }
             }
-            if (MarkedBookmarks == true)
+            if (MarkedBookmarks)
             {
                 DialogResult answer;
                 answer = Globals.UseHebrew ? MessageBox.Show(

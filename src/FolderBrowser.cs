@@ -219,7 +219,7 @@ namespace BrimeFen
 					// index is boxed because the thread start takes an object.
 					Thread thrPlayMedia = new Thread(PlayMediaFunc);
 					thrPlayMedia.SetApartmentState(ApartmentState.STA);
-					thrPlayMedia.Start((int)e.RowIndex);
+					thrPlayMedia.Start(e.RowIndex);
 					break;
 					
 				case 3:

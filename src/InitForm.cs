@@ -173,12 +173,12 @@ namespace BrimeFen {
                 webResponse = downloadRequest.GetResponse();
                 source = webResponse.GetResponseStream();
                 Byte[] buf = new Byte[10240];
-                int count = source.Read(buf, 0, 10240);
+                int count = source.Read(buf, 0, buf.Length);
                 dest = File.Create(Globals.BaseFolder+"FolderTree.New");
                 int total = 0;
                 while (count > 0) {
                     dest.Write(buf, 0, count);
-                    count = source.Read(buf, 0, 10240);
+                    count = source.Read(buf, 0, buf.Length);
                     total += count;
                     if (total > length) {
                         total = length;

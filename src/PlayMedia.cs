@@ -201,7 +201,6 @@ namespace BrimeFen
                 // is left as it is.
                 if ((String.IsNullOrEmpty(s)))
                     key.SetValue(appName, 11001, Microsoft.Win32.RegistryValueKind.DWord);
-                s = Convert.ToString(key.GetValue(appName));
             }
             catch (Exception) {
             }

@@ -9,8 +9,8 @@ namespace BrimeFen
         protected override void WndProc(ref Message m)
         {
 
-            if (m.Msg == WM_VSCROLL || m.Msg == 522) 
-            // Scroll happened or Mouse wheel event - 522 comes here because I don't want to bother with WM_SCROLL declarations 
+            if (m.Msg == WM_VSCROLL || m.Msg == User32.WM_MOUSEWHEEL) 
+            // Scroll happened or Mouse wheel event
             {
                 SelectedNode = null;
                 OnAfterSelect(null);

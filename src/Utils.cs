@@ -78,7 +78,6 @@ namespace BrimeFen
 
 			pm.WindowTitle = lsi.ToString();
 			pm.FileType = lsi.IsVideo ? "Video" : "Audio";
-			string Ext = (pm.FileType == "Audio") ? ".mp3" : ".mp4";
 
 			// Live Streaming....
 			pm.SourceFile = lsi.PubName;
@@ -107,12 +106,10 @@ namespace BrimeFen
 		/// </summary>
 		public static void PlayMediaFunc( BrimeFen.welririo_srv.LiveShiurDetails lsd )
 		{
-			string Ext;
 			PlayMedia pm = new PlayMedia();
 
 			pm.WindowTitle = lsd.ShiurLabel;
 			pm.FileType = lsd.IsVideo ? "Video" : "Audio";
-			Ext = (pm.FileType == "Audio") ? ".mp3" : ".mp4";
 
 			// Live Streaming....
 			pm.SourceFile = lsd.ShiurID;
@@ -146,7 +143,6 @@ namespace BrimeFen
 
 			pm.WindowTitle = tbf.FileTopicDescription + " / " + tbf.FileTitle;
 			pm.FileType = tbf.IsVideo ? "Video" : "Audio";
-			string Ext = (pm.FileType == "Audio") ? ".mp3" : ".mp4";
 
 			// Live Streaming....
 			pm.SourceFile = Path.GetFileNameWithoutExtension(tbf.FileName) + "-64k" + Path.GetExtension(tbf.FileName) ;
@@ -479,8 +475,6 @@ namespace BrimeFen
 		/// </summary>
 		public static string GetPathDescription( string WebPath, bool UseHebrew )
 		{
-			string Desc;
-
 			// Build a description for the popup tooltip.
 			//
 			StringBuilder PathText = new StringBuilder();
@@ -499,8 +493,7 @@ namespace BrimeFen
 				PathText.Append(PromptName);
 			}
 
-			Desc = PathText.ToString();
-			return Desc;
+			return PathText.ToString();
 		}
 
 		public static string GetPromptDesc( string PromptName )
@@ -598,7 +591,7 @@ namespace BrimeFen
 									(string)row["Path"],
 									FriendlyPathHeb,
 									FriendlyPathEng,
-									(string)row["TreeEdge"] == "1" ? true : false);
+									(string)row["TreeEdge"] == "1");
 			}
 
 			// Duplicate keys are reported and skipped, since Add would throw on them. The
